@@ -25,8 +25,8 @@ namespace VanillaNerf {
             instance = this;
 
             // Set patches.
-            harmony.Patch(typeof(global::MonsterData).GetConstructor(new[] { typeof(MonsterController), typeof(MonsterClothingDefinition), typeof(TotemDefinition) }), null, new HarmonyMethod(typeof(Postfixes.MonsterData).GetMethod("Constructor")), null, null, null);
-            harmony.Patch(typeof(global::SurvivorData).GetConstructor(new[] { typeof(SurvivorController), typeof(SurvivorClothingDefinition), typeof(FlashlightDefinition) }), null, new HarmonyMethod(typeof(Postfixes.SurvivorData).GetMethod("Constructor")), null, null, null);
+            harmony.Patch(typeof(global::MonsterData).GetConstructor(new[] { typeof(MonsterController), typeof(MonsterClothingDefinition), typeof(TotemDefinition) }), null, new HarmonyMethod(typeof(Postfixes.MonsterData).GetMethod("Constructor")));
+            harmony.Patch(typeof(global::SurvivorData).GetConstructor(new[] { typeof(SurvivorController), typeof(SurvivorClothingDefinition), typeof(FlashlightDefinition) }), null, new HarmonyMethod(typeof(Postfixes.SurvivorData).GetMethod("Constructor")));
         }
 
         private Plugin() {
